@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Child trigger that sets the parent enemy3's enemyFollow while the player is inside and clears it
+/// on exit.
+/// </summary>
+[Serializable]
+public class enemyFollow3 : MonoBehaviour
+{
+	public virtual void OnTriggerStay2D(Collider2D hit)
+	{
+		if (hit.gameObject.tag == "Player") ((enemy3) transform.parent.GetComponent(typeof(enemy3))).enemyFollow = true;
+	}
+	
+	public virtual void OnTriggerExit2D(Collider2D hit)
+	{
+		if (hit.gameObject.tag == "Player") ((enemy3) transform.parent.GetComponent(typeof(enemy3))).enemyFollow = false;
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}
