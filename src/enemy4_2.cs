@@ -7,9 +7,9 @@ using UnityEngine;
 /// s later.
 /// </summary>
 [Serializable]
-public class enemy4 : MonoBehaviour
+public class enemy4_2 : MonoBehaviour
 {
-	public enemy4()
+	public enemy4_2()
 	{
 		cameraSpring = 3f;
 		frameRate = 1;

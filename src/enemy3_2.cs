@@ -6,9 +6,9 @@ using UnityEngine;
 /// 0.5 s later.
 /// </summary>
 [Serializable]
-public class enemy3 : MonoBehaviour
+public class enemy3_2 : MonoBehaviour
 {
-	public enemy3()
+	public enemy3_2()
 	{
 		cameraSpring = 3f;
 		frameRate = 1;

@@ -4,13 +4,13 @@ using System.Collections;
 using UnityEngine;
 
 [System.Serializable]
-public partial class enemy : MonoBehaviour
+public partial class enemy_2 : MonoBehaviour
 {
     /// <summary>
     /// Chaser with 10 enemyLive. enemyFollow sets its enemyFollow field. It attacks on contact
     /// every 2 s, with damage resolved 0.5 s later.
     /// </summary>
-    public enemy()
+    public enemy_2()
     {
         cameraSpring = 3f;
         frameRate = 1;
@@ -159,4 +159,23 @@ public partial class enemy : MonoBehaviour
 	
 	public virtual void Main() {
 	}
+	
+	public bool enemyFollow;
+	public Animator anim;
+	public float cameraSpring;
+	public Transform target;
+	public GameObject targetHero;
+	public float next;
+	public float next2;
+	public float frameRate;
+	public int enemyLive;
+	public bool drabTest;
+	public bool drabOK;
+	public bool enemyHit;
+	public bool boss;
+	public GameObject prefab;
+	public GameObject prefab2;
+	public int block;
+	public GameObject heartPrefab;
+	private bool enemyDead;
 }

@@ -4,13 +4,13 @@ using System.Collections;
 using UnityEngine;
 
 [System.Serializable]
-public partial class enemy2 : MonoBehaviour
+public partial class enemy2_2 : MonoBehaviour
 {
     /// <summary>
     /// Chaser using the "enemy2" animator float. It attacks on contact every 2 s and dies 1.8 s
     /// after enemyLive drops below 1.
     /// </summary>
-    public enemy2()
+    public enemy2_2()
     {
         cameraSpring = 3f;
         frameRate = 1;
@@ -156,5 +156,24 @@ public partial class enemy2 : MonoBehaviour
 	
 	public virtual void Main() {
 	}
+	
+	public bool enemyFollow;
+	public Animator anim;
+	public float cameraSpring;
+	public Transform target;
+	public GameObject targetHero;
+	public float next;
+	public float next2;
+	public float frameRate;
+	public int enemyLive;
+	public bool drabTest;
+	public bool drabOK;
+	public bool enemyHit;
+	public bool boss;
+	public GameObject prefab;
+	public GameObject prefab2;
+	public int block;
+	public GameObject heartPrefab;
+	private bool enemyDead;
 	
 }
