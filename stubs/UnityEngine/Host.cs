@@ -53,6 +53,7 @@ namespace UnityEngine
 			Input.buttons.Clear();
 			click = null;
 			sceneEnds = false;
+			Application.loadedLevel = 0;
 			Application.quitAsked = false;
 		}
 

@@ -27,5 +27,26 @@ public abstract class Scene
 		return c;
 	}
 
+	// A GUI button shown at sizegui 1.
+	protected static T Button<T>(string tag = "Untagged") where T : Component, new()
+	{
+		T c = Make<T>(tag);
+		typeof(T).GetField("sizegui").SetValue(c, 1);
+		return c;
+	}
+
+	protected static Component Button(System.Type type) => (Component) typeof(Scene).GetMethod(nameof(Button), 1,
+		System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(string) }, null)
+		.MakeGenericMethod(type).Invoke(null, new object[] { "Untagged" });
+
+	// A click at a point of the 1920x1080 window, taken in the next step's OnGUI.
+	protected static void Press(float x, float y)
+	{
+		Host.Click(x, y);
+		Host.Step();
+	}
+
 	protected static int Count(string name) => Host.Scene.Count(g => g.name == name);
+
+	protected static Vector3 Where(string name) => Host.Scene.First(g => g.name == name).transform.position;
 }
