@@ -3,8 +3,7 @@ using System.Collections;
 using UnityEngine;
  
 /// <summary>
-/// Chasing enemy whose contact never starts PlayLive. The hero loses no life to it here, and only
-/// the cooldown timestamp advances.
+/// Chasing enemy. Its contact attack starts PlayLive, which costs the hero a life 0.5 s later.
 /// </summary>
 [Serializable]
 public class enemy2 : MonoBehaviour
@@ -117,7 +116,12 @@ public class enemy2 : MonoBehaviour
     if (hit.gameObject.tag == "Player" && control.heroLive > 0 && enemyLive > 0)
     {
       if (next < Time.time)
+      {
+        anim.SetFloat("enemy1", 2);
         next = Time.time + frameRate + 0.5f;
+        enemyHit = true;
+        StartCoroutine(PlayLive());
+      }
       // A hero melee strike counts at most once per frameRate seconds. It counts with kierunek -1
       // when the hero is strictly right, or 1 when strictly left. Equal x counts for neither.
       // mocStrength makes it 2 damage.

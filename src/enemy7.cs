@@ -99,6 +99,7 @@ public class enemy7 : MonoBehaviour
 				// Laser contact attacks repeat at most every 1.5 s while touching.
 				next = Time.time + frameRate + 0.5f;
 				enemyHit = true;
+				StartCoroutine(PlayLive());
 			}
 			if (control.cios && !(next2 >= Time.time))
 			{

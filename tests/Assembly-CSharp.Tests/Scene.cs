@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,27 +19,34 @@ public abstract class Scene
 	}
 
 	// A scene object with one script, its prefab fields holding empty templates.
-	protected static T Make<T>(string tag = "Untagged", float x = 0, float y = 0) where T : Component, new()
+	protected static Component Make(Type type, string tag = "Untagged", float x = 0, float y = 0)
 	{
-		GameObject g = new GameObject(typeof(T).Name);
-		g.tag = tag;
+		GameObject g = new GameObject(type.Name) { tag = tag };
 		g.transform.position = new Vector3(x, y, 0);
-		T c = g.AddComponent<T>();
+		Component c = (Component) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
 		Host.Prefabs(c);
 		return c;
 	}
 
-	// A GUI button shown at sizegui 1.
-	protected static T Button<T>(string tag = "Untagged") where T : Component, new()
+	protected static T Make<T>(string tag = "Untagged", float x = 0, float y = 0) where T : Component, new() => (T) Make(typeof(T), tag, x, y);
+
+	// A scene object whose Collider2D is a trigger.
+	protected static T Trigger<T>(string tag = "Untagged", float x = 0, float y = 0) where T : Component, new()
 	{
-		T c = Make<T>(tag);
-		typeof(T).GetField("sizegui").SetValue(c, 1);
+		T c = Make<T>(tag, x, y);
+		(c as Collider2D ?? c.gameObject.AddComponent<Collider2D>()).isTrigger = true;
 		return c;
 	}
 
-	protected static Component Button(System.Type type) => (Component) typeof(Scene).GetMethod(nameof(Button), 1,
-		System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(string) }, null)
-		.MakeGenericMethod(type).Invoke(null, new object[] { "Untagged" });
+	// A GUI button shown at sizegui 1.
+	protected static Component Button(Type type, string tag = "Untagged")
+	{
+		Component c = Make(type, tag);
+		type.GetField("sizegui").SetValue(c, 1);
+		return c;
+	}
+
+	protected static T Button<T>(string tag = "Untagged") where T : Component, new() => (T) Button(typeof(T), tag);
 
 	// A click at a point of the 1920x1080 window, taken in the next step's OnGUI.
 	protected static void Press(float x, float y)
