@@ -41,7 +41,7 @@ namespace UnityEngine
 			Component copy = (Component) Activator.CreateInstance(c.GetType());
 			for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized)
+					if (!f.IsDefined(typeof(NonSerializedAttribute)))
 						f.SetValue(copy, f.GetValue(c));
 			return copy;
 		}
