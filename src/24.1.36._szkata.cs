@@ -51,7 +51,6 @@ public class szkata : MonoBehaviour
 	{
 		if(szkataOpen)
 		{
-			daneIn.allTreasures ++;
 			// Random.Range with int arguments excludes the upper bound, so a is 1 to 6, one value
 			// per power. A roll that lands on a power already owned matches no branch, and the
 			// chest stays open to roll again next frame.
@@ -502,7 +501,10 @@ public class szkata : MonoBehaviour
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D hit)
 	{
-		if(hit.gameObject.tag =="Player")
+		if(hit.gameObject.tag =="Player" && !szkataOpen)
+		{
 		szkataOpen = true;
+		daneIn.allTreasures ++;
+		}
 	}
 }

@@ -33,6 +33,7 @@ public class WorldTests : Scene
 	public void ChestRollsAgainWhileTheRolledPowerIsOwned()
 	{
 		Powers(2);
+		int treasures = daneIn.allTreasures;
 		control hero = Make<control>("Player");
 		szkata chest = Make<szkata>();
 		UnityEngine.Random.InitState(1);
@@ -40,7 +41,7 @@ public class WorldTests : Scene
 		Host.Run(0.04f);
 		Assert.Equal((2, 0), (control.skillNumber, control.skill3));
 		Host.Step();
-		Assert.Equal((true, true, 3, 3), (control.shield, control.mocShield, control.skill3, control.skillNumber));
+		Assert.Equal((true, true, 3, 3, treasures + 1), (control.shield, control.mocShield, control.skill3, control.skillNumber, daneIn.allTreasures));
 		Assert.True(chest == null);
 	}
 
