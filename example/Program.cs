@@ -48,8 +48,8 @@ public static class Program
 		while (control.heroLive == 3)
 			Host.Step();
 		Show("the enemy's contact attack lands");
-		// enemy counts a strike while the hero, on its left, faces left.
-		Host.SetAxis("Horizontal", -1);
+		// enemy counts a strike while the hero, on its left, faces right, toward it.
+		Host.SetAxis("Horizontal", 1);
 		Host.SetButton("Fire1", true);
 		while (foe.enemyLive > 0)
 		{

@@ -129,20 +129,20 @@ public class enemy : MonoBehaviour
         StartCoroutine(PlayLive());
       }
       // A hero melee strike counts at most once per frameRate seconds. It counts only with
-      // kierunek -1 when the hero is at or left of the enemy, or kierunek 1 when at or right.
+      // kierunek 1 when the hero is at or left of the enemy, or kierunek -1 when at or right.
       // mocStrength doubles the damage to 2.
       if (control.cios)
         if (next2 < Time.time)
         {
           next2 = Time.time + frameRate;
-          if (target.transform.position.x <= this.transform.position.x && control.kierunek == -1)
+          if (target.transform.position.x <= this.transform.position.x && control.kierunek == 1)
           {
             Instantiate(prefab, this.transform.position, Quaternion.identity);
             enemyLive--;
             if (control.mocStrength)
               enemyLive--;
           }
-          if (target.transform.position.x >= this.transform.position.x && control.kierunek == 1)
+          if (target.transform.position.x >= this.transform.position.x && control.kierunek == -1)
           {
             Instantiate(prefab, this.transform.position, Quaternion.identity);
             enemyLive--;

@@ -110,15 +110,15 @@ public partial class enemy2_2 : MonoBehaviour
             if (control.cios && next2 < Time.time)
             {
                 next2 = (Time.time + frameRate);
-                // Damage counts only when control.kierunek matches the side the player stands on:
-                // +1 right, -1 left.
-                if (target.transform.position.x > gameObject.transform.position.x && control.kierunek == 1)
+                // Damage counts only when control.kierunek faces the enemy: -1 from its right, +1
+                // from its left.
+                if (target.transform.position.x > gameObject.transform.position.x && control.kierunek == -1)
                 {
                     enemyLive--;
                     if (control.mocStrength) enemyLive--;
                     Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
                 };
-                if (target.transform.position.x < gameObject.transform.position.x && control.kierunek == -1)
+                if (target.transform.position.x < gameObject.transform.position.x && control.kierunek == 1)
                 {
                     enemyLive--;
                     if (control.mocStrength) enemyLive--;

@@ -123,20 +123,20 @@ public class enemy4 : MonoBehaviour
         enemyHit = true;
         StartCoroutine(PlayLive());
       }
-      // A melee strike counts once per frameRate seconds, with kierunek -1 when the hero is at or
-      // left of the enemy, or 1 when at or right. mocStrength doubles it.
+      // A melee strike counts once per frameRate seconds, with kierunek 1 when the hero is at or
+      // left of the enemy, or -1 when at or right. mocStrength doubles it.
       if (control.cios)
         if (next2 < Time.time)
         {
           next2 = Time.time + frameRate;
-          if (target.transform.position.x <= this.transform.position.x && control.kierunek == -1)
+          if (target.transform.position.x <= this.transform.position.x && control.kierunek == 1)
           {
             Instantiate(prefab, this.transform.position, Quaternion.identity);
             enemyLive--;
             if (control.mocStrength)
               enemyLive--;
           }
-          if (target.transform.position.x >= this.transform.position.x && control.kierunek == 1)
+          if (target.transform.position.x >= this.transform.position.x && control.kierunek == -1)
           {
             Instantiate(prefab, this.transform.position, Quaternion.identity);
             enemyLive--;

@@ -110,13 +110,13 @@ public partial class enemy_2 : MonoBehaviour
                 next2 = Time.time + frameRate;
                 // At equal x either side counts, so one branch applies whichever way
                 // control.kierunek points.
-                if (target.transform.position.x <= gameObject.transform.position.x && control.kierunek == -1)
+                if (target.transform.position.x <= gameObject.transform.position.x && control.kierunek == 1)
                 {
                     enemyLive--;
                     if (control.mocStrength) enemyLive--;
                     Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
                 };
-                if (target.transform.position.x >= gameObject.transform.position.x && control.kierunek == 1)
+                if (target.transform.position.x >= gameObject.transform.position.x && control.kierunek == -1)
                 {
                     enemyLive--;
                     if (control.mocStrength) enemyLive--;

@@ -107,20 +107,21 @@ public class EnemyTests : Scene
 		Assert.Equal(3, control.heroLive);
 	}
 
+	// The hero stands on the enemy's left: a strike counts while it faces right, toward the enemy.
 	[Theory]
-	[InlineData(typeof(enemy), -1)]
-	[InlineData(typeof(enemy2), 1)]
-	[InlineData(typeof(enemy3), -1)]
-	[InlineData(typeof(enemy4), -1)]
-	[InlineData(typeof(enemy5), 1)]
-	[InlineData(typeof(enemy6), 1)]
-	[InlineData(typeof(enemy7), 1)]
-	[InlineData(typeof(enemy8), 1)]
-	[InlineData(typeof(enemy_2), -1)]
-	[InlineData(typeof(enemy2_2), -1)]
-	[InlineData(typeof(enemy3_2), 1)]
-	[InlineData(typeof(enemy4_2), 1)]
-	public void ShotsAndStrikesWithItsFacingCostLives(Type type, int facing)
+	[InlineData(typeof(enemy))]
+	[InlineData(typeof(enemy2))]
+	[InlineData(typeof(enemy3))]
+	[InlineData(typeof(enemy4))]
+	[InlineData(typeof(enemy5))]
+	[InlineData(typeof(enemy6))]
+	[InlineData(typeof(enemy7))]
+	[InlineData(typeof(enemy8))]
+	[InlineData(typeof(enemy_2))]
+	[InlineData(typeof(enemy2_2))]
+	[InlineData(typeof(enemy3_2))]
+	[InlineData(typeof(enemy4_2))]
+	public void ShotsAndStrikesFacingItCostLives(Type type)
 	{
 		dynamic e = Enemy(type);
 		e.next = 1000f;
@@ -128,10 +129,10 @@ public class EnemyTests : Scene
 		control.mocStrength = false;
 		Host.Touch(hero, e.gameObject);
 		Host.SetButton("Fire1", true);
-		Host.SetAxis("Horizontal", -facing);
+		Host.SetAxis("Horizontal", -1);
 		Host.Run(0.5f);
 		Assert.Equal(10, e.enemyLive);
-		Host.SetAxis("Horizontal", facing);
+		Host.SetAxis("Horizontal", 1);
 		Host.Run(1);
 		Assert.Equal(9, e.enemyLive);
 		control.mocStrength = true;
