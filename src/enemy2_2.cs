@@ -151,7 +151,11 @@ public partial class enemy2_2 : MonoBehaviour
         // the player's layer.
         if (target != null) Instantiate(prefab, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - 0.18f, target.position.z), Quaternion.identity);
         if (control.mocShield) block = UnityEngine.Random.Range(0, 3); else block = 0;
-        if (enemyHit && block < 2) ;
+        if (enemyHit && block < 2)
+        {
+            daneIn.allHits++;
+            control.heroLive--;
+        }
     }
 	
 	public virtual void Main() {

@@ -55,7 +55,7 @@ public class EnemyTests : Scene
 	[InlineData(typeof(enemy7), true, "152 304")]
 	[InlineData(typeof(enemy8), true, "152 304")]
 	[InlineData(typeof(enemy_2), true, "152 354")]
-	[InlineData(typeof(enemy2_2), false, "152 354")]
+	[InlineData(typeof(enemy2_2), true, "152 354")]
 	[InlineData(typeof(enemy3_2), false, "152 304")]
 	[InlineData(typeof(enemy4_2), false, "152 304")]
 	public void ContactAttackHitsAfterItsCooldown(Type type, bool harms, string hundredths)
