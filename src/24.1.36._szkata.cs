@@ -45,7 +45,8 @@ public class szkata : MonoBehaviour
 	/// <summary>
 	/// While open, rolls once per frame until a roll hits an unowned power. The matching block then
 	/// sets both power flags, spawns the effect, icon and prefab, fills the slot, advances
-	/// skillNumber and destroys the chest.
+	/// skillNumber and destroys the chest. With all six slots full it is destroyed with nothing
+	/// granted.
 	/// </summary>
 	void Update ()
 	{
@@ -55,6 +56,10 @@ public class szkata : MonoBehaviour
 			// per power. A roll that lands on a power already owned matches no branch, and the
 			// chest stays open to roll again next frame.
 			a = Random.Range(1,7);
+			// The blocks below fill slots one to six. With all six full none matches, so the
+			// chest goes.
+			if(control.skillNumber > 5)
+			Destroy(gameObject);
 		
 				// Destroy is deferred until the end of the frame, so once one block grants a
 				// power, the later skillNumber blocks still run with the same roll. Each block
