@@ -35,10 +35,10 @@ public partial class enemy2_2 : MonoBehaviour
         if (targetHero != null)
         {
 
-            // While inside a "Drabina" trigger with drabOK set and alive, the enemy is pushed up
-            // at 0.2 each step.
+            // While inside a "Drabina" trigger with drabOK set, alive and the player at or above it,
+            // the enemy is pushed up at 0.2 each step.
             if (drabTest && (enemyLive > 0))
-                if (transform.position.y >= GetComponent<Transform>().position.y && drabOK)
+                if (target.position.y >= GetComponent<Transform>().position.y && drabOK)
                     GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.2f);
 
             // enemyDead latches so this branch runs once during the 1.8 s before Destroy.

@@ -37,7 +37,7 @@ public partial class enemy_2 : MonoBehaviour
         if (targetHero != null)
         {
             if (drabTest && enemyLive > 0)
-                if (transform.position.y >= GetComponent<Transform>().position.y && drabOK)
+                if (target.position.y >= GetComponent<Transform>().position.y && drabOK)
                     GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.2f);
 
             // enemyDead latches so kills, door opening and heart drops happen once before the 1.6
