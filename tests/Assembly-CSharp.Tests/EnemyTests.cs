@@ -7,6 +7,9 @@ public class EnemyTests : Scene
 {
 	GameObject hero;
 
+	// Every enemy script, for the behaviours that all of them share.
+	public static TheoryData<Type> Every => new TheoryData<Type>(typeof(enemy), typeof(enemy2), typeof(enemy3), typeof(enemy4), typeof(enemy5), typeof(enemy6), typeof(enemy7), typeof(enemy8), typeof(enemy_2), typeof(enemy2_2), typeof(enemy3_2), typeof(enemy4_2));
+
 	// The hero tagged Player, and an enemy with its Animator and Rigidbody2D, both started.
 	dynamic Enemy(Type type, float heroX = -1, float heroY = 0)
 	{
@@ -109,18 +112,7 @@ public class EnemyTests : Scene
 
 	// The hero stands on the enemy's left: a strike counts while it faces right, toward the enemy.
 	[Theory]
-	[InlineData(typeof(enemy))]
-	[InlineData(typeof(enemy2))]
-	[InlineData(typeof(enemy3))]
-	[InlineData(typeof(enemy4))]
-	[InlineData(typeof(enemy5))]
-	[InlineData(typeof(enemy6))]
-	[InlineData(typeof(enemy7))]
-	[InlineData(typeof(enemy8))]
-	[InlineData(typeof(enemy_2))]
-	[InlineData(typeof(enemy2_2))]
-	[InlineData(typeof(enemy3_2))]
-	[InlineData(typeof(enemy4_2))]
+	[MemberData(nameof(Every))]
 	public void ShotsAndStrikesFacingItCostLives(Type type)
 	{
 		dynamic e = Enemy(type);
@@ -191,18 +183,7 @@ public class EnemyTests : Scene
 	}
 
 	[Theory]
-	[InlineData(typeof(enemy))]
-	[InlineData(typeof(enemy2))]
-	[InlineData(typeof(enemy3))]
-	[InlineData(typeof(enemy4))]
-	[InlineData(typeof(enemy5))]
-	[InlineData(typeof(enemy6))]
-	[InlineData(typeof(enemy7))]
-	[InlineData(typeof(enemy8))]
-	[InlineData(typeof(enemy_2))]
-	[InlineData(typeof(enemy2_2))]
-	[InlineData(typeof(enemy3_2))]
-	[InlineData(typeof(enemy4_2))]
+	[MemberData(nameof(Every))]
 	public void RisesOnALadderWithDrabOK(Type type)
 	{
 		dynamic e = Enemy(type, -1, 2);
