@@ -66,11 +66,11 @@ public class keyChallenge : MonoBehaviour
 		{
 			Instantiate(prefab1, transform.position, Quaternion.identity);
 			Instantiate(prefabClick, transform.position, Quaternion.identity);	
-		FindClosestEnemy();
+		ReplaceMenu();
 		}
 	}
 
-	public GameObject FindClosestEnemy() 
+	public GameObject ReplaceMenu() 
 		{
 			GameObject[] gos;
 			// This search runs after the two spawns above, so either one tagged EditorOnly is

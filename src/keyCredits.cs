@@ -48,11 +48,11 @@ public class keyCredits : MonoBehaviour
 		{
 			Instantiate(prefabClick, transform.position, Quaternion.identity);
 			
-			FindClosestEnemy();
+			ReplaceMenu();
 		}
 	}
 
-		public GameObject FindClosestEnemy() 
+		public GameObject ReplaceMenu() 
 		{
 			// This is spawned before the tag search, so if the prefab carries the EditorOnly tag
 			// it is destroyed straight away.

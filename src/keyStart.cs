@@ -55,7 +55,7 @@ public class keyStart : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(new Vector3(GUIsF.x,GUIsF.y,0), Quaternion.identity, GUIsF);
 
 
-		// prefab1 and the click effect are spawned first. FindClosestEnemy then builds the rest,
+		// prefab1 and the click effect are spawned first. ReplaceMenu then builds the rest,
 		// and its return value is not used.
 		if (GUI.Button(new Rect(800, 500, 300, 100), "")) 
 		{
@@ -63,7 +63,7 @@ public class keyStart : MonoBehaviour
 
 			Instantiate(prefabClick, gameObject.transform.position, Quaternion.identity);
 						
-			FindClosestEnemy();		
+			ReplaceMenu();		
 		}
 
 		
@@ -76,7 +76,7 @@ public class keyStart : MonoBehaviour
 	/// This clears EditorOnly-tagged objects and then spawns one of a pair of prefabs for each
 	/// saved total. Each check is a strict greater-than.
 	/// </summary>
-	public virtual GameObject FindClosestEnemy()
+	public virtual GameObject ReplaceMenu()
 	{	
 		GameObject[] M;	
 
