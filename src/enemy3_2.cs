@@ -39,10 +39,10 @@ public class enemy3_2 : MonoBehaviour
 			{
 				if (boss) openDoor.open = true;
 				anim.SetFloat("enemy1", 3);
-				if (UnityEngine.Random.Range(0, 3) > 1 && control.mocHeart && !enemyDead) UnityEngine.Object.Instantiate(heartPrefab, gameObject.transform.position, Quaternion.identity);
+				if (UnityEngine.Random.Range(0, 3) > 1 && control.mocHeart && !enemyDead) Instantiate(heartPrefab, gameObject.transform.position, Quaternion.identity);
 				enemyDead = true;
 				daneIn.allEnemyKills++;
-				UnityEngine.Object.Destroy(gameObject, 1.6f);
+				Destroy(gameObject, 1.6f);
 			}
 			if (target == null && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (!this.enemyFollow && enemyLive > 0) anim.SetFloat("enemy1", 0);
@@ -86,14 +86,14 @@ public class enemy3_2 : MonoBehaviour
 			if (!(next >= Time.time))
 			{
 				anim.SetFloat("enemy1", 2);
-				GameObject laserShot = (GameObject) UnityEngine.Object.Instantiate(this.laser, gameObject.transform.position, Quaternion.identity);
+				GameObject laserShot = Instantiate(laser, gameObject.transform.position, Quaternion.identity);
 				// The enemy's ±1 x scale mirrors the laser to the facing side. Parenting keeps it
 				// with the enemy.
 				float laserScaleX = laserShot.transform.localScale.x * gameObject.transform.localScale.x;
 				Vector3 laserScale = laserShot.transform.localScale;
 				laserScale.x = laserScaleX;
 				laserShot.transform.localScale = laserScale;
-				laserShot.transform.parent = gameObject.gameObject.transform;
+				laserShot.transform.parent = gameObject.transform;
 				// Laser contact attacks repeat at most every 1.5 s.
 				next = Time.time + frameRate + 0.5f;
 				enemyHit = true;
@@ -106,13 +106,13 @@ public class enemy3_2 : MonoBehaviour
 				next2 = Time.time + frameRate;
 				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
 				{
-					UnityEngine.Object.Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
+					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
 				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
 				{
-					UnityEngine.Object.Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
+					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}

@@ -39,10 +39,10 @@ public class enemy7 : MonoBehaviour
 			{
 				if (boss) openDoor.open = true;
 				anim.SetFloat("enemy1", 3);
-				if (UnityEngine.Random.Range(0, 3) > 1 && control.mocHeart && !enemyDead) UnityEngine.Object.Instantiate(heartPrefab, gameObject.transform.position, Quaternion.identity);
+				if (UnityEngine.Random.Range(0, 3) > 1 && control.mocHeart && !enemyDead) Instantiate(heartPrefab, gameObject.transform.position, Quaternion.identity);
 				enemyDead = true;
 				daneIn.allEnemyKills++;
-				UnityEngine.Object.Destroy(gameObject, 1.6f);
+				Destroy(gameObject, 1.6f);
 			}
 			if (target == null && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (!this.enemyFollow && enemyLive > 0) anim.SetFloat("enemy1", 0);
@@ -87,7 +87,7 @@ public class enemy7 : MonoBehaviour
 			if (!(next >= Time.time))
 			{
 				anim.SetFloat("enemy1", 2);
-				GameObject laserShot = (GameObject) UnityEngine.Object.Instantiate(this.laser, gameObject.transform.position, Quaternion.identity);
+				GameObject laserShot = Instantiate(laser, gameObject.transform.position, Quaternion.identity);
 				// Multiplying by the enemy's ±1 x scale mirrors the laser to face the same way as
 				// the enemy.
 				float laserScaleX = laserShot.transform.localScale.x * gameObject.transform.localScale.x;
@@ -95,7 +95,7 @@ public class enemy7 : MonoBehaviour
 				laserScale.x = laserScaleX;
 				laserShot.transform.localScale = laserScale;
 				// Parented to the enemy so the laser moves and flips with it.
-				laserShot.transform.parent = gameObject.gameObject.transform;
+				laserShot.transform.parent = gameObject.transform;
 				// Laser contact attacks repeat at most every 1.5 s while touching.
 				next = Time.time + frameRate + 0.5f;
 				enemyHit = true;
@@ -108,13 +108,13 @@ public class enemy7 : MonoBehaviour
 				next2 = Time.time + frameRate;
 				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
 				{
-					UnityEngine.Object.Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
+					Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
 				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
 				{
-					UnityEngine.Object.Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
+					Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
@@ -144,7 +144,7 @@ public class enemy7 : MonoBehaviour
 		else block = 0;
 		if (enemyHit && block < 2)
 		{
-			UnityEngine.Object.Instantiate(prefab, target.transform.position, Quaternion.identity);
+			Instantiate(prefab, target.transform.position, Quaternion.identity);
 			daneIn.allHits++;
 			control.heroLive--;
 		}

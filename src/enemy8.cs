@@ -78,14 +78,14 @@ public class enemy8 : MonoBehaviour
 			if (!(next >= Time.time))
 			{
 				anim.SetFloat("enemy1", 2);
-				GameObject laserShot = (GameObject) UnityEngine.Object.Instantiate(this.laser, gameObject.transform.position, Quaternion.identity);
+				GameObject laserShot = Instantiate(laser, gameObject.transform.position, Quaternion.identity);
 				// The enemy's ±1 x scale mirrors the laser to the facing side; parenting keeps it
 				// attached.
 				float laserScaleX = laserShot.transform.localScale.x * gameObject.transform.localScale.x;
 				Vector3 laserScale = laserShot.transform.localScale;
 				laserScale.x = laserScaleX;
 				laserShot.transform.localScale = laserScale;
-				laserShot.transform.parent = gameObject.gameObject.transform;
+				laserShot.transform.parent = gameObject.transform;
 				next = Time.time + frameRate + 1;
 				enemyHit = true;
 			}
@@ -106,12 +106,12 @@ public class enemy8 : MonoBehaviour
 			if (!(next3 >= Time.time))
 			{
 				anim.SetFloat("enemy1", 2);
-				GameObject laserShot = (GameObject) UnityEngine.Object.Instantiate(this.laser, gameObject.transform.position, Quaternion.identity);
+				GameObject laserShot = Instantiate(laser, gameObject.transform.position, Quaternion.identity);
 				float laserScaleX = laserShot.transform.localScale.x * gameObject.transform.localScale.x;
 				Vector3 laserScale = laserShot.transform.localScale;
 				laserScale.x = laserScaleX;
 				laserShot.transform.localScale = laserScale;
-				laserShot.transform.parent = gameObject.gameObject.transform;
+				laserShot.transform.parent = gameObject.transform;
 				next3 = Time.time + frameRate + 0.5f;
 				enemyHit = true;
 				// Damage is applied by PlayLive 0.5 s later, and only if contact (enemyHit) still
@@ -123,13 +123,13 @@ public class enemy8 : MonoBehaviour
 				next2 = Time.time + frameRate;
 				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
 				{
-					UnityEngine.Object.Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
+					Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
 				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
 				{
-					UnityEngine.Object.Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
+					Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
@@ -161,7 +161,7 @@ public class enemy8 : MonoBehaviour
 		else block = 0;
 		if (enemyHit && block < 2)
 		{
-			UnityEngine.Object.Instantiate(prefab, target.transform.position, Quaternion.identity);
+			Instantiate(prefab, target.transform.position, Quaternion.identity);
 			daneIn.allHits++;
 			control.heroLive--;
 		}
