@@ -76,25 +76,17 @@ public class enemy : MonoBehaviour
       {
         if (target.transform.position.x > this.transform.position.x)
         {
-          int scaleX;
           Vector3 scale;
-          float scaleValue;
-          scaleX = 1;
           scale = this.transform.localScale;
-          scaleValue = scale.x = scaleX;
-          Vector3 newScale;
-          this.transform.localScale = newScale = scale;
+          scale.x = 1;
+          this.transform.localScale = scale;
         }
         if (target.transform.position.x < this.transform.position.x)
         {
-          int scaleX;
           Vector3 scale;
-          float scaleValue;
-          scaleX = -1;
           scale = this.transform.localScale;
-          scaleValue = scale.x = scaleX;
-          Vector3 newScale;
-          this.transform.localScale = newScale = scale;
+          scale.x = -1;
+          this.transform.localScale = scale;
         }
         Vector3 pos;
         pos = target.position;

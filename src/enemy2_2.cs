@@ -67,15 +67,13 @@ public partial class enemy2_2 : MonoBehaviour
                 if (target.transform.position.x < gameObject.transform.position.x)
                 {
                     var _localScale = gameObject.transform.localScale;
-                    var _scaleX = -1;
-                    _localScale.x = _scaleX;
+                    _localScale.x = -1;
                     gameObject.transform.localScale = _localScale;
                 }
                 if (target.transform.position.x > gameObject.transform.position.x)
                 {
                     var _localScale = gameObject.transform.localScale;
-                    var _scaleX = 1;
-                    _localScale.x = _scaleX;
+                    _localScale.x = 1;
                     gameObject.transform.localScale = _localScale;
                 }
                 var _enem = target.position;

@@ -72,25 +72,17 @@ public class enemy3 : MonoBehaviour
       {
         if (target.transform.position.x > this.transform.position.x)
         {
-          int scaleX;
           Vector3 scale;
-          float scaleValue;
-          scaleX = 1;
           scale = this.transform.localScale;
-          scaleValue = scale.x = scaleX;
-          Vector3 newScale;
-          this.transform.localScale = newScale = scale;
+          scale.x = 1;
+          this.transform.localScale = scale;
         }
         if (target.transform.position.x < this.transform.position.x)
         {
-          int scaleX;
           Vector3 scale;
-          float scaleValue;
-          scaleX = -1;
           scale = this.transform.localScale;
-          scaleValue = scale.x = scaleX;
-          Vector3 newScale;
-          this.transform.localScale = newScale = scale;
+          scale.x = -1;
+          this.transform.localScale = scale;
         }
         Vector3 pos;
         // The y value is not clamped, so this enemy also sinks toward a hero standing below it.

@@ -57,16 +57,14 @@ public class enemy6 : MonoBehaviour
 				// leaves facing unchanged.
 				if (!(target.transform.position.x <= gameObject.transform.position.x))
 				{
-					int faceRight = 1;
 					Vector3 scaleRight = gameObject.transform.localScale;
-					scaleRight.x = faceRight;
+					scaleRight.x = 1;
 					gameObject.transform.localScale = scaleRight;
 				}
 				if (!(target.transform.position.x >= gameObject.transform.position.x))
 				{
-					int faceLeft = -1;
 					Vector3 scaleLeft = gameObject.transform.localScale;
-					scaleLeft.x = faceLeft;
+					scaleLeft.x = -1;
 					gameObject.transform.localScale = scaleLeft;
 				}
 				Vector3 destination = target.position;

@@ -30,26 +30,20 @@ public class pociskFollow : MonoBehaviour
 			// the scale is left unchanged.
 			if(target.transform.position.x > gameObject.transform.position.x)
 			{
-			int d;
-			Vector3 uu;
+			Vector3 scale;
 			
-			d = 1;
-			
-			uu = gameObject.transform.localScale;
-			uu.x = d;
-			gameObject.transform.localScale = uu;		
+			scale = gameObject.transform.localScale;
+			scale.x = 1;
+			gameObject.transform.localScale = scale;		
 			}
 			
 			if(target.transform.position.x < gameObject.transform.position.x)
 			{
-			int d;
-			Vector3 uu;
+			Vector3 scale;
 			
-			d = -1;
-			
-			uu = gameObject.transform.localScale;
-			uu.x = d;
-			gameObject.transform.localScale = uu;
+			scale = gameObject.transform.localScale;
+			scale.x = -1;
+			gameObject.transform.localScale = scale;
 							
 			}
 		}
