@@ -41,8 +41,6 @@ public class enemy : MonoBehaviour
 
   public virtual void FixedUpdate()
   {
-    bool dd;
-    dd = true;
     if (targetHero != null)
     {
       // On a ladder it gets a small upward velocity, but only while the hero is higher and drabOK
@@ -53,7 +51,7 @@ public class enemy : MonoBehaviour
       // enemyDead makes this block run only once. Range(0, 3) yields 0 to 2, so a heart drops one
       // time in three, and only while mocHeart is active. The body stays for 1.6 s in animation
       // state 3.
-      if (enemyLive < 1 && enemyDead != dd)
+      if (enemyLive < 1 && !enemyDead)
       {
         if (boss)
           openDoor.open = true;
@@ -72,7 +70,7 @@ public class enemy : MonoBehaviour
         anim.SetFloat("enemy1", 0);
       if (control.heroLive < 1 && enemyLive > 0)
         anim.SetFloat("enemy1", 0);
-      if (target != null && this.enemyFollow == dd && control.heroLive > 0 && enemyLive > 0)
+      if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
       {
         if (target.transform.position.x > this.transform.position.x)
         {

@@ -31,7 +31,6 @@ public partial class enemy2_2 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        var isTrue = true;
         if (targetHero != null)
         {
 
@@ -42,7 +41,7 @@ public partial class enemy2_2 : MonoBehaviour
                     GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0.2f);
 
             // enemyDead latches so this branch runs once during the 1.8 s before Destroy.
-            if ((enemyLive < 1) && (enemyDead != isTrue))
+            if ((enemyLive < 1) && (!enemyDead))
             {
                 if (boss) openDoor.open = true;
                 anim.SetFloat("enemy2", 3);
@@ -60,7 +59,7 @@ public partial class enemy2_2 : MonoBehaviour
 
             if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy2", 0);
 
-            if ((target != null) && (enemyFollow == isTrue) && (control.heroLive > 0) && (enemyLive > 0))
+            if ((target != null) && (enemyFollow) && (control.heroLive > 0) && (enemyLive > 0))
             {
                 // x scale becomes -1 when the player is left and +1 when right; equal x changes
                 // nothing.

@@ -40,8 +40,6 @@ public class enemy3 : MonoBehaviour
 
   public virtual void FixedUpdate()
   {
-    bool dd;
-    dd = true;
     if (targetHero != null)
     {
       // Ladder lift applies only while the hero is higher and drabOK is set.
@@ -50,7 +48,7 @@ public class enemy3 : MonoBehaviour
           this.GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
       // This block runs once via enemyDead. A heart drops 1 time in 3, and only with mocHeart. The
       // body lingers 1.6 s.
-      if (enemyLive < 1 && enemyDead != dd)
+      if (enemyLive < 1 && !enemyDead)
       {
         if (boss)
           openDoor.open = true;
@@ -68,7 +66,7 @@ public class enemy3 : MonoBehaviour
         anim.SetFloat("enemy1", 0);
       if (control.heroLive < 1 && enemyLive > 0)
         anim.SetFloat("enemy1", 0);
-      if (target != null && this.enemyFollow == dd && control.heroLive > 0 && enemyLive > 0)
+      if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
       {
         if (target.transform.position.x > this.transform.position.x)
         {

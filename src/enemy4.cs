@@ -42,8 +42,6 @@ public class enemy4 : MonoBehaviour
 
   public virtual void FixedUpdate()
   {
-    bool dd;
-    dd = true;
     if (targetHero != null)
     {
       // Ladder lift applies only while the hero is higher and drabOK is set.
@@ -52,7 +50,7 @@ public class enemy4 : MonoBehaviour
           this.GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
       // Runs once via enemyDead and sets no death animation. A heart drops 1 time in 3 with
       // mocHeart. The object goes after 0.75 s.
-      if (enemyLive < 1 && enemyDead != dd)
+      if (enemyLive < 1 && !enemyDead)
       {
         if (boss)
           openDoor.open = true;
@@ -70,7 +68,7 @@ public class enemy4 : MonoBehaviour
         anim.SetFloat("enemy1", 0);
       if (control.heroLive < 1 && enemyLive > 0)
         anim.SetFloat("enemy1", 0);
-      if (target != null && this.enemyFollow == dd && control.heroLive > 0 && enemyLive > 0)
+      if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
       {
         if (target.transform.position.x > this.transform.position.x)
         {

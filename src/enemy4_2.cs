@@ -28,13 +28,12 @@ public class enemy4_2 : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		var isTrue = true;
 		if (targetHero != null)
 		{
 			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead latches so kill counting and door opening happen once during the 1.6 s
 			// before Destroy.
-			if (enemyLive < 1 && enemyDead != isTrue)
+			if (enemyLive < 1 && !enemyDead)
 			{
 				if (boss) openDoor.open = true;
 				anim.SetFloat("enemy1", 3);
@@ -48,7 +47,7 @@ public class enemy4_2 : MonoBehaviour
 			if (target == null && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (!this.enemyFollow && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy1", 0);
-			if (target != null && this.enemyFollow == isTrue && control.heroLive > 0 && enemyLive > 0)
+			if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
 			{
 				// +1 x scale when the player is right and -1 when left; equal x leaves it as is.
 				if (!(target.transform.position.x <= gameObject.transform.position.x))

@@ -29,7 +29,6 @@ public class enemy6 : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool isTrue = true;
 		if (targetHero != null)
 		{
 			// While inside a "Drabina" trigger with drabOK set and the player higher, the enemy is
@@ -37,7 +36,7 @@ public class enemy6 : MonoBehaviour
 			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead latches so this death branch runs once, even though enemyLive stays below
 			// 1 for the 1.6 s before Destroy.
-			if (enemyLive < 1 && enemyDead != isTrue)
+			if (enemyLive < 1 && !enemyDead)
 			{
 				if (boss) openDoor.open = true;
 				anim.SetFloat("enemy1", 3);
@@ -51,7 +50,7 @@ public class enemy6 : MonoBehaviour
 			if (target == null && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (!this.enemyFollow && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy1", 0);
-			if (target != null && this.enemyFollow == isTrue && control.heroLive > 0 && enemyLive > 0)
+			if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
 			{
 				// Faces +1 x scale when the player is to the right and -1 when left. Equal x
 				// leaves facing unchanged.

@@ -29,13 +29,12 @@ public class enemy7 : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool isTrue = true;
 		if (targetHero != null)
 		{
 			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead makes the death branch run once during the 1.6 s before Destroy. The heart
 			// chance is 1 in 3 with control.mocHeart.
-			if (enemyLive < 1 && enemyDead != isTrue)
+			if (enemyLive < 1 && !enemyDead)
 			{
 				if (boss) openDoor.open = true;
 				anim.SetFloat("enemy1", 3);
@@ -47,7 +46,7 @@ public class enemy7 : MonoBehaviour
 			if (target == null && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (!this.enemyFollow && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy1", 0);
-			if (target != null && this.enemyFollow == isTrue && control.heroLive > 0 && enemyLive > 0)
+			if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
 			{
 				// x scale becomes +1 when the player is right and -1 when left, unchanged at equal
 				// x.

@@ -30,13 +30,12 @@ public class enemy8 : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool isTrue = true;
 		if (targetHero != null)
 		{
 			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead latches so kills, door opening and heart drops happen once before the 1.6
 			// s Destroy.
-			if (enemyLive < 1 && enemyDead != isTrue)
+			if (enemyLive < 1 && !enemyDead)
 			{
 				if (boss) openDoor.open = true;
 				anim.SetFloat("enemy1", 3);
@@ -49,7 +48,7 @@ public class enemy8 : MonoBehaviour
 			if (target == null && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (!this.enemyFollow && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy1", 0);
-			if (target != null && this.enemyFollow == isTrue && control.heroLive > 0 && enemyLive > 0)
+			if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
 			{
 				if (!(target.transform.position.x <= gameObject.transform.position.x))
 				{

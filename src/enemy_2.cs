@@ -33,7 +33,6 @@ public partial class enemy_2 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        var isTrue = true;
         if (targetHero != null)
         {
             if (drabTest && enemyLive > 0)
@@ -42,7 +41,7 @@ public partial class enemy_2 : MonoBehaviour
 
             // enemyDead latches so kills, door opening and heart drops happen once before the 1.6
             // s Destroy.
-            if (enemyLive < 1 && enemyDead != isTrue)
+            if (enemyLive < 1 && !enemyDead)
             {
                 if (boss) openDoor.open = true;
                 anim.SetFloat("enemy1", 3);
@@ -58,7 +57,7 @@ public partial class enemy_2 : MonoBehaviour
 
             if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy1", 0);
 
-            if ((target != null) && (enemyFollow == isTrue) && (control.heroLive > 0) && (enemyLive > 0))
+            if ((target != null) && (enemyFollow) && (control.heroLive > 0) && (enemyLive > 0))
             {
                 // Facing is mirrored from the other enemies: +1 x scale when the player is left,
                 // -1 when right. At equal x both run and -1 wins.
