@@ -42,17 +42,15 @@ public class keyMenu : MonoBehaviour
 
 		if (GUI.Button(new Rect(850, 860, 200, 100), "")) 
 		{
-			GameObject[] M;	
+			GameObject[] gos;	
 
-			M = null;
-			
 			// Every object tagged EditorOnly is destroyed before the four prefabs are spawned.
 			// With none tagged, the loop does nothing.
-			M = GameObject.FindGameObjectsWithTag("EditorOnly");
+			gos = GameObject.FindGameObjectsWithTag("EditorOnly");
 			
-			foreach (GameObject ua in M)
+			foreach (GameObject go in gos)
 			{
-				Destroy(ua.gameObject);
+				Destroy(go.gameObject);
 			}
 
 			

@@ -78,15 +78,13 @@ public class keyStart : MonoBehaviour
 	/// </summary>
 	public virtual GameObject ReplaceMenu()
 	{	
-		GameObject[] M;	
+		GameObject[] gos;	
 
-		M = null;
+		gos = GameObject.FindGameObjectsWithTag("EditorOnly");
 		
-		M = GameObject.FindGameObjectsWithTag("EditorOnly");
-		
-		foreach (GameObject ua in M)
+		foreach (GameObject go in gos)
 		{
-			Destroy(ua.gameObject);
+			Destroy(go.gameObject);
 		}
 		
 		Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
