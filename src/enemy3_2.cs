@@ -31,7 +31,7 @@ public class enemy3_2 : MonoBehaviour
 	{
 		if (targetHero != null)
 		{
-			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
+			if (drabTest && enemyLive > 0) if (target.transform.position.y > gameObject.transform.position.y && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead makes the death branch run once before the 1.6 s Destroy. The heart chance
 			// is one in three with control.mocHeart.
 			if (enemyLive < 1 && !enemyDead)
@@ -50,13 +50,13 @@ public class enemy3_2 : MonoBehaviour
 			{
 				// Facing: +1 x scale for a player to the right, -1 to the left, unchanged at equal
 				// x.
-				if (!(target.transform.position.x <= gameObject.transform.position.x))
+				if (target.transform.position.x > gameObject.transform.position.x)
 				{
 					Vector3 scaleRight = gameObject.transform.localScale;
 					scaleRight.x = 1;
 					gameObject.transform.localScale = scaleRight;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x))
+				if (target.transform.position.x < gameObject.transform.position.x)
 				{
 					Vector3 scaleLeft = gameObject.transform.localScale;
 					scaleLeft.x = -1;
@@ -80,7 +80,7 @@ public class enemy3_2 : MonoBehaviour
 	{
 		if (hit.gameObject.tag == "Player" && control.heroLive > 0 && enemyLive > 0)
 		{
-			if (!(next >= Time.time))
+			if (next < Time.time)
 			{
 				anim.SetFloat("enemy1", 2);
 				GameObject laserShot = Instantiate(laser, gameObject.transform.position, Quaternion.identity);
@@ -98,16 +98,16 @@ public class enemy3_2 : MonoBehaviour
 			}
 			// At most one melee hit per second, costing 1 enemyLive, or 2 with
 			// control.mocStrength.
-			if (control.cios && !(next2 >= Time.time))
+			if (control.cios && next2 < Time.time)
 			{
 				next2 = Time.time + frameRate;
-				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
+				if (target.transform.position.x > gameObject.transform.position.x && control.kierunek == -1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
+				if (target.transform.position.x < gameObject.transform.position.x && control.kierunek == 1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;

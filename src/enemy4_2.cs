@@ -30,7 +30,7 @@ public class enemy4_2 : MonoBehaviour
 	{
 		if (targetHero != null)
 		{
-			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
+			if (drabTest && enemyLive > 0) if (target.transform.position.y > gameObject.transform.position.y && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead latches so kill counting and door opening happen once during the 1.6 s
 			// before Destroy.
 			if (enemyLive < 1 && !enemyDead)
@@ -50,13 +50,13 @@ public class enemy4_2 : MonoBehaviour
 			if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
 			{
 				// +1 x scale when the player is right and -1 when left; equal x leaves it as is.
-				if (!(target.transform.position.x <= gameObject.transform.position.x))
+				if (target.transform.position.x > gameObject.transform.position.x)
 				{
 					Vector3 scaleRight = gameObject.transform.localScale;
 					scaleRight.x = 1;
 					gameObject.transform.localScale = scaleRight;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x))
+				if (target.transform.position.x < gameObject.transform.position.x)
 				{
 					Vector3 scaleLeft = gameObject.transform.localScale;
 					scaleLeft.x = -1;
@@ -81,7 +81,7 @@ public class enemy4_2 : MonoBehaviour
 	{
 		if (hit.gameObject.tag == "Player" && control.heroLive > 0 && enemyLive > 0)
 		{
-			if (!(next >= Time.time))
+			if (next < Time.time)
 			{
 				anim.SetFloat("enemy1", 2);
 				// Contact attacks are spaced at least 1.5 s apart.
@@ -90,16 +90,16 @@ public class enemy4_2 : MonoBehaviour
 				StartCoroutine(PlayLive());
 			}
 			// At most one melee hit per second: 1 enemyLive, or 2 with control.mocStrength.
-			if (control.cios && !(next2 >= Time.time))
+			if (control.cios && next2 < Time.time)
 			{
 				next2 = Time.time + frameRate;
-				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
+				if (target.transform.position.x > gameObject.transform.position.x && control.kierunek == -1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
+				if (target.transform.position.x < gameObject.transform.position.x && control.kierunek == 1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;

@@ -29,7 +29,7 @@ public class enemy5 : MonoBehaviour
 	{
 		if (targetHero != null)
 		{
-			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
+			if (drabTest && enemyLive > 0) if (target.transform.position.y > gameObject.transform.position.y && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead latches so this runs once during the 1.6 s before Destroy. The heart
 			// chance is one in three with control.mocHeart.
 			if (enemyLive < 1 && !enemyDead)
@@ -46,13 +46,13 @@ public class enemy5 : MonoBehaviour
 			if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
 			{
-				if (!(target.transform.position.x <= gameObject.transform.position.x))
+				if (target.transform.position.x > gameObject.transform.position.x)
 				{
 					Vector3 scaleRight = gameObject.transform.localScale;
 					scaleRight.x = 1;
 					gameObject.transform.localScale = scaleRight;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x))
+				if (target.transform.position.x < gameObject.transform.position.x)
 				{
 					Vector3 scaleLeft = gameObject.transform.localScale;
 					scaleLeft.x = -1;
@@ -78,7 +78,7 @@ public class enemy5 : MonoBehaviour
 		{
 			// While touching, the player loses one life at most once per second, and prefab spawns
 			// at the player's position.
-			if (!(next >= Time.time))
+			if (next < Time.time)
 			{
 				next = Time.time + frameRate;
 				daneIn.allHits++;
@@ -87,16 +87,16 @@ public class enemy5 : MonoBehaviour
 			}
 			// Melee hits are spaced at least 1 s apart. Each costs 1 enemyLive, or 2 with
 			// control.mocStrength.
-			if (control.cios && !(next2 >= Time.time))
+			if (control.cios && next2 < Time.time)
 			{
 				next2 = Time.time + frameRate;
-				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
+				if (target.transform.position.x > gameObject.transform.position.x && control.kierunek == -1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
+				if (target.transform.position.x < gameObject.transform.position.x && control.kierunek == 1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;

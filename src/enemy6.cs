@@ -33,7 +33,7 @@ public class enemy6 : MonoBehaviour
 		{
 			// While inside a "Drabina" trigger with drabOK set and the player higher, the enemy is
 			// pushed up at 0.2 every physics step.
-			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
+			if (drabTest && enemyLive > 0) if (target.transform.position.y > gameObject.transform.position.y && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead latches so this death branch runs once, even though enemyLive stays below
 			// 1 for the 1.6 s before Destroy.
 			if (enemyLive < 1 && !enemyDead)
@@ -54,13 +54,13 @@ public class enemy6 : MonoBehaviour
 			{
 				// Faces +1 x scale when the player is to the right and -1 when left. Equal x
 				// leaves facing unchanged.
-				if (!(target.transform.position.x <= gameObject.transform.position.x))
+				if (target.transform.position.x > gameObject.transform.position.x)
 				{
 					Vector3 scaleRight = gameObject.transform.localScale;
 					scaleRight.x = 1;
 					gameObject.transform.localScale = scaleRight;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x))
+				if (target.transform.position.x < gameObject.transform.position.x)
 				{
 					Vector3 scaleLeft = gameObject.transform.localScale;
 					scaleLeft.x = -1;
@@ -70,7 +70,7 @@ public class enemy6 : MonoBehaviour
 				destination.z = gameObject.transform.position.z;
 				// When the enemy is above the player it keeps its own y, so it is only ever pulled
 				// upward.
-				if (!(gameObject.transform.position.y <= target.position.y)) destination.y = gameObject.transform.position.y;
+				if (gameObject.transform.position.y > target.position.y) destination.y = gameObject.transform.position.y;
 				anim.SetFloat("enemy1", 1);
 				// In FixedUpdate Time.deltaTime is the fixed step. At 0.02 s that gives 0.02 * 3 =
 				// 6% of the gap closed per step.
@@ -89,7 +89,7 @@ public class enemy6 : MonoBehaviour
 		if (hit.gameObject.tag == "Player" && control.heroLive > 0 && enemyLive > 0)
 		{
 			// After an attack, next is now + 1 + 0.5, so contact attacks come at most every 1.5 s.
-			if (!(next >= Time.time))
+			if (next < Time.time)
 			{
 				anim.SetFloat("enemy1", 2);
 				next = Time.time + frameRate + 0.5f;
@@ -97,16 +97,16 @@ public class enemy6 : MonoBehaviour
 				StartCoroutine(PlayLive());
 			}
 			// Melee damage lands at most once per second: 1 point, or 2 with control.mocStrength.
-			if (control.cios && !(next2 >= Time.time))
+			if (control.cios && next2 < Time.time)
 			{
 				next2 = Time.time + frameRate;
-				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
+				if (target.transform.position.x > gameObject.transform.position.x && control.kierunek == -1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
+				if (target.transform.position.x < gameObject.transform.position.x && control.kierunek == 1)
 				{
 					Instantiate(prefab2, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;

@@ -32,7 +32,7 @@ public class enemy8 : MonoBehaviour
 	{
 		if (targetHero != null)
 		{
-			if (drabTest && enemyLive > 0) if (!(target.transform.position.y <= gameObject.transform.position.y) && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
+			if (drabTest && enemyLive > 0) if (target.transform.position.y > gameObject.transform.position.y && drabOK) GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0.2f, 0);
 			// enemyDead latches so kills, door opening and heart drops happen once before the 1.6
 			// s Destroy.
 			if (enemyLive < 1 && !enemyDead)
@@ -50,13 +50,13 @@ public class enemy8 : MonoBehaviour
 			if (control.heroLive < 1 && enemyLive > 0) anim.SetFloat("enemy1", 0);
 			if (target != null && this.enemyFollow && control.heroLive > 0 && enemyLive > 0)
 			{
-				if (!(target.transform.position.x <= gameObject.transform.position.x))
+				if (target.transform.position.x > gameObject.transform.position.x)
 				{
 					Vector3 scaleRight = gameObject.transform.localScale;
 					scaleRight.x = 1;
 					gameObject.transform.localScale = scaleRight;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x))
+				if (target.transform.position.x < gameObject.transform.position.x)
 				{
 					Vector3 scaleLeft = gameObject.transform.localScale;
 					scaleLeft.x = -1;
@@ -72,7 +72,7 @@ public class enemy8 : MonoBehaviour
 			}
 			// This timed laser needs no contact and no enemyFollow, only a player present; it
 			// repeats every frameRate + 1 = 2 s.
-			if (!(next >= Time.time))
+			if (next < Time.time)
 			{
 				anim.SetFloat("enemy1", 2);
 				GameObject laserShot = Instantiate(laser, gameObject.transform.position, Quaternion.identity);
@@ -100,7 +100,7 @@ public class enemy8 : MonoBehaviour
 		{
 			// The contact laser has its own timer next3, every 1.5 s, separate from the timed
 			// laser's next.
-			if (!(next3 >= Time.time))
+			if (next3 < Time.time)
 			{
 				anim.SetFloat("enemy1", 2);
 				GameObject laserShot = Instantiate(laser, gameObject.transform.position, Quaternion.identity);
@@ -115,16 +115,16 @@ public class enemy8 : MonoBehaviour
 				// holds then.
 				StartCoroutine(PlayLive());
 			}
-			if (control.cios && !(next2 >= Time.time))
+			if (control.cios && next2 < Time.time)
 			{
 				next2 = Time.time + frameRate;
-				if (!(target.transform.position.x <= gameObject.transform.position.x) && control.kierunek == -1)
+				if (target.transform.position.x > gameObject.transform.position.x && control.kierunek == -1)
 				{
 					Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
 					if (control.mocStrength) enemyLive -= 1;
 				}
-				if (!(target.transform.position.x >= gameObject.transform.position.x) && control.kierunek == 1)
+				if (target.transform.position.x < gameObject.transform.position.x && control.kierunek == 1)
 				{
 					Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
 					enemyLive -= 1;
