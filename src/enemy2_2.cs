@@ -75,12 +75,12 @@ public partial class enemy2_2 : MonoBehaviour
                     _localScale.x = 1;
                     gameObject.transform.localScale = _localScale;
                 }
-                var _enem = target.position;
-                _enem.z = gameObject.transform.position.z;
+                var destination = target.position;
+                destination.z = gameObject.transform.position.z;
                 anim.SetFloat("enemy2", 1);
                 // No y pinning here, so the enemy is drawn toward the player on both axes. It
                 // covers 6% per 0.02 s step.
-                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, _enem, Time.deltaTime * cameraSpring);
+                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, destination, Time.deltaTime * cameraSpring);
             }
         }
     }

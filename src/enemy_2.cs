@@ -73,14 +73,14 @@ public partial class enemy_2 : MonoBehaviour
                     _localScale.x = -1;
                     gameObject.transform.localScale = _localScale;
                 }
-                var _enem = target.position;
-                _enem.z = gameObject.transform.position.z;
+                var destination = target.position;
+                destination.z = gameObject.transform.position.z;
                 // Above the player the enemy keeps its y, so it is only drawn upward.
-                if (gameObject.transform.position.y > target.position.y) _enem.y = gameObject.transform.position.y;
+                if (gameObject.transform.position.y > target.position.y) destination.y = gameObject.transform.position.y;
                 anim.SetFloat("enemy1", 1);
                 // Time.deltaTime here is the fixed step, so 6% of the gap is closed per 0.02 s
                 // step.
-                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, _enem, Time.deltaTime * cameraSpring);
+                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, destination, Time.deltaTime * cameraSpring);
             }
         }
     }
